@@ -1,0 +1,284 @@
+using System;
+
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+
+using Android.Gms.Ads;
+using Android.Media;
+using Android.Net;
+using Android.OS;
+using Android.Provider;
+using Android.Runtime;
+using Android.Support.V7.App;
+using Android.Views;
+using Android.Widget;
+using adeb.AdMob;
+
+namespace adeb
+{
+    /// <summary>
+    /// Locked to portrait, so rotation never recreates the activity and never resets the play count
+    /// or the background state.
+    /// </summary>
+    [Activity(Label = "@string/app_name", Theme = "@style/AppTheme", MainLauncher = true,ScreenOrientation =ScreenOrientation.Portrait)]
+    public class MainActivity : AppCompatActivity
+    {
+        protected AdView advv;
+		Button b1, b2, b3, b4, b5, b6, b7,bbkg;
+		ImageButton  apps, shre;
+		MediaController control;
+		VideoView video;
+		MediaPlayer filePath;
+		int chk;
+   
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            // Set our view from the "main" layout resource 
+            SetContentView(Resource.Layout.activity_main);
+
+			advv = FindViewById<AdView>(Resource.Id.adViewView);
+
+			b1 = FindViewById<Button>(Resource.Id.mb1);
+			b2 = FindViewById<Button>(Resource.Id.mb2);
+			b3 = FindViewById<Button>(Resource.Id.mb3);
+			b4 = FindViewById<Button>(Resource.Id.mb4);
+			b5 = FindViewById<Button>(Resource.Id.mb5);
+			b6 = FindViewById<Button>(Resource.Id.mb6);
+			b7 = FindViewById<Button>(Resource.Id.mb7);
+			bbkg = FindViewById<Button>(Resource.Id.bbkg);
+			shre = FindViewById<ImageButton>(Resource.Id.share);
+			apps = FindViewById<ImageButton>(Resource.Id.myapps);
+			chk = 0;
+
+			video = FindViewById<VideoView>(Resource.Id.videi);
+			var uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.math);
+			// Counts plays across all buttons. Every click handler captures this one local, so the
+			// count lasts for the life of this activity instance.
+			int i = 0;
+
+			MobileAds.Initialize(ApplicationContext, "ca-app-pub-0000000000000000~0000000000");
+			// Create an ad request.
+
+			AdRequest adRequest = new AdRequest.Builder().Build();
+			BaseAdView baseAdView = advv;
+			// Start loading the ad in the background.
+			baseAdView.LoadAd(adRequest);
+
+
+			control = new MediaController(this, true);
+			video.SetMediaController(control);
+			// Prepares background audio for the first clip, so the background button works before
+			// any song button has been pressed.
+			filePath = MediaPlayer.Create(this, Resource.Raw.math);
+			
+			
+			video.SetBackgroundResource(Resource.Drawable.btnwV);
+
+
+			b1.Click += delegate
+			{
+				endss();
+
+
+
+				// The audio player is replaced together with the video URI, so the background
+				// button always plays the clip last chosen.
+				filePath = MediaPlayer.Create(this, Resource.Raw.math);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.math);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+
+			};
+			b2.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.mawwa);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.mawwa);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+				baseAdView.LoadAd(adRequest);
+			};
+			b3.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.Imamb);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Imamb);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+
+			};
+			b4.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.Imams);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Imams);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+
+			};
+
+			b5.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.matr);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.matr);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				baseAdView.LoadAd(adRequest);
+			};
+			b6.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.Nad);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Nad);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+
+			};
+			b7.Click += delegate
+			{
+				endss();
+
+
+
+				filePath = MediaPlayer.Create(this, Resource.Raw.Mawa);
+				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Mawa);
+				video.SetVideoURI(uri);
+
+				video.Start();
+				control.Show();
+				i++;
+				shows(i);
+			};
+			bbkg.Click += delegate
+			{
+				// chk is 0 while background audio is off and 1 while it plays. The video pauses
+				// and the separate MediaPlayer for the same clip takes over, starting from its own
+				// position rather than the video's.
+				if (chk == 0)
+				{
+					video.Pause();
+					filePath.Start();
+					chk = 1;
+					Toast.MakeText(this, "يمكنك الخروج الان والاستماع", ToastLength.Short).Show();
+					bbkg.Text = "اضغط هنا للايقاف";
+				}
+				else
+				{
+					filePath.Pause();
+					chk = 0;
+					bbkg.Text = "الاستماع في الخلفيه";
+				}
+			};
+			apps.Click += delegate
+			{
+				Android.Net.Uri u2 = Android.Net.Uri.Parse("https://play.google.com/store/apps/developer?id=Galvivex-Tech");
+
+				Intent lynk2 = new Intent(Intent.ActionView,u2);
+				StartActivity(lynk2);
+			};
+			shre.Click += delegate
+			{
+				Sharemedia();
+			};
+		}
+		private void Sharemedia()
+		{
+			// Plain-text share through the system chooser, carrying the store link.
+			Intent shares = new Intent(Intent.ActionSend);
+			shares.SetType("text/plain");
+			string shareik = " اجمل اغاني ومواويل اديب الديخ - بدون نت حمله الان " + "https://play.google.com/store/apps/details?id=adeb.adeb" + " ";
+			shares.PutExtra(Intent.ExtraText, shareik);
+			StartActivity(Intent.CreateChooser(shares,"Shearing Option"));
+
+		}
+		/// <summary>
+		/// Left empty, so the back key never finishes the activity.
+		/// </summary>
+		public override void OnBackPressed(){}
+		/// <summary>
+		/// Stops background audio before a new clip is chosen, so two tracks never play at once. It
+		/// does nothing when chk is already 0.
+		/// </summary>
+		private void endss()
+		{
+			if (chk == 1)
+            {
+				filePath.Pause();
+				chk = 0;
+            }
+		}
+
+		private void ShowInterstitiall()
+        {
+			var FinalInterstitialAd = adeb.AdMob.AdWrapper.ConstructFullPageAdd(this, GetString(Resource.String.Inter));
+			adeb.AdMob.adlistener ad = new adeb.AdMob.adlistener();
+			// A new interstitial is built on each call and shown only after it reports loaded. A
+			// slow or failed load simply shows nothing.
+			ad.AdLoaded += () => { if (FinalInterstitialAd.IsLoaded) { FinalInterstitialAd.Show(); } };
+			FinalInterstitialAd.AdListener = ad;
+			adeb.AdMob.AdWrapper.CustomBuild(FinalInterstitialAd);
+
+
+        }
+
+		/// <summary>
+		/// Shows a full-screen ad only when the running play count is a multiple of three, so
+		/// counts 3, 6, 9 trigger it and 1, 2, 4, 5 do not.
+		/// </summary>
+		private void shows(int i)
+        {
+			if(i%3==0)
+            {
+				ShowInterstitiall();
+			}
+	
+		}
+
+
+
+
+
+
+	}
+}

@@ -157,6 +157,7 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
+				shows(i);
 				baseAdView.LoadAd(adRequest);
 			};
 			b6.Click += delegate

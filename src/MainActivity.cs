@@ -238,8 +238,8 @@ namespace adeb
 		/// </summary>
 		public override void OnBackPressed(){}
 		/// <summary>
-		/// Stops background audio before a new clip is chosen, so two tracks never play at once. It
-		/// does nothing when chk is already 0.
+		/// Stops background audio before a new clip is chosen, so two tracks never play at once, and
+		/// releases the old clip's player before the new one is made.
 		/// </summary>
 		private void endss()
 		{
@@ -248,6 +248,13 @@ namespace adeb
 				filePath.Pause();
 				chk = 0;
             }
+			filePath.Release();
+		}
+
+		protected override void OnDestroy()
+		{
+			filePath.Release();
+			base.OnDestroy();
 		}
 
 		private void ShowInterstitiall()

@@ -1,6 +1,7 @@
 // Stand-in for the Android device and the Xamarin Android API: only the members that adeb calls.
 // It does a device's part: it lays out the views, starts the launcher activity, taps views named on
-// standard input, and prints as a line what a device would show or play.
+// standard input, destroys the activity at the input's end, and prints as a line what a device would
+// show or play.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,10 @@ namespace Android.App
 		public Context Application => this;
 
 		protected virtual void OnCreate(Bundle savedInstanceState)
+		{
+		}
+
+		protected virtual void OnDestroy()
 		{
 		}
 
@@ -82,6 +87,7 @@ namespace Android.App
 					Console.WriteLine("no view " + line);
 				}
 			}
+			activity.OnDestroy();
 		}
 	}
 }
@@ -132,6 +138,7 @@ namespace Android.Media
 		public static MediaPlayer Create(Context context, int resid) => new MediaPlayer { clip = App.Device.Name(resid) };
 		public void Start() => Console.WriteLine("audio plays " + clip);
 		public void Pause() => Console.WriteLine("audio paused " + clip);
+		public void Release() => Console.WriteLine("audio released " + clip);
 	}
 }
 

@@ -38,7 +38,7 @@ namespace adeb
 		[Fact]
 		public void SongPlaysItsClip()
 		{
-			Assert.Equal("video plays Imamb\n", Tap(Resource.Id.mb3));
+			Assert.Equal("audio released math\nvideo plays Imamb\n", Tap(Resource.Id.mb3));
 		}
 
 		[Fact]
@@ -48,7 +48,7 @@ namespace adeb
 			Assert.Equal("video paused\naudio plays Imamb\ntoast: يمكنك الخروج الان والاستماع\nbbkg text: اضغط هنا للايقاف\n", Tap(Resource.Id.bbkg));
 			Assert.Equal("audio paused Imamb\nbbkg text: الاستماع في الخلفيه\n", Tap(Resource.Id.bbkg));
 			Tap(Resource.Id.bbkg);
-			Assert.Equal("audio paused Imamb\nvideo plays Imams\n", Tap(Resource.Id.mb4));
+			Assert.Equal("audio paused Imamb\naudio released Imamb\nvideo plays Imams\n", Tap(Resource.Id.mb4));
 		}
 
 		[Fact]

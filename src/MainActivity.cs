@@ -29,8 +29,8 @@ namespace adeb
 		ImageButton  apps, shre;
 		MediaController control;
 		VideoView video;
-		MediaPlayer filePath;
-		int chk;
+		MediaPlayer player;
+		int inBackground;
    
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -50,7 +50,7 @@ namespace adeb
 			bbkg = FindViewById<Button>(Resource.Id.bbkg);
 			shre = FindViewById<ImageButton>(Resource.Id.share);
 			apps = FindViewById<ImageButton>(Resource.Id.myapps);
-			chk = 0;
+			inBackground = 0;
 
 			video = FindViewById<VideoView>(Resource.Id.videi);
 			var uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.math);
@@ -71,7 +71,7 @@ namespace adeb
 			video.SetMediaController(control);
 			// Prepares background audio for the first clip, so the background button works before
 			// any song button has been pressed.
-			filePath = MediaPlayer.Create(this, Resource.Raw.math);
+			player = MediaPlayer.Create(this, Resource.Raw.math);
 			
 			
 			video.SetBackgroundResource(Resource.Drawable.btnwV);
@@ -85,7 +85,7 @@ namespace adeb
 
 				// The audio player is replaced together with the video URI, so the background
 				// button always plays the clip last chosen.
-				filePath = MediaPlayer.Create(this, Resource.Raw.math);
+				player = MediaPlayer.Create(this, Resource.Raw.math);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.math);
 				video.SetVideoURI(uri);
 
@@ -101,7 +101,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.mawwa);
+				player = MediaPlayer.Create(this, Resource.Raw.mawwa);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.mawwa);
 				video.SetVideoURI(uri);
 
@@ -117,7 +117,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.Imamb);
+				player = MediaPlayer.Create(this, Resource.Raw.Imamb);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Imamb);
 				video.SetVideoURI(uri);
 
@@ -133,7 +133,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.Imams);
+				player = MediaPlayer.Create(this, Resource.Raw.Imams);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Imams);
 				video.SetVideoURI(uri);
 
@@ -150,7 +150,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.matr);
+				player = MediaPlayer.Create(this, Resource.Raw.matr);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.matr);
 				video.SetVideoURI(uri);
 
@@ -166,7 +166,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.Nad);
+				player = MediaPlayer.Create(this, Resource.Raw.Nad);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Nad);
 				video.SetVideoURI(uri);
 
@@ -182,7 +182,7 @@ namespace adeb
 
 
 
-				filePath = MediaPlayer.Create(this, Resource.Raw.Mawa);
+				player = MediaPlayer.Create(this, Resource.Raw.Mawa);
 				uri = Android.Net.Uri.Parse("android.resource://" + Application.PackageName + "/" + Resource.Raw.Mawa);
 				video.SetVideoURI(uri);
 
@@ -193,21 +193,21 @@ namespace adeb
 			};
 			bbkg.Click += delegate
 			{
-				// chk is 0 while background audio is off and 1 while it plays. The video pauses
+				// inBackground is 0 while background audio is off and 1 while it plays. The video pauses
 				// and the separate MediaPlayer for the same clip takes over, starting from its own
 				// position rather than the video's.
-				if (chk == 0)
+				if (inBackground == 0)
 				{
 					video.Pause();
-					filePath.Start();
-					chk = 1;
+					player.Start();
+					inBackground = 1;
 					Toast.MakeText(this, "يمكنك الخروج الان والاستماع", ToastLength.Short).Show();
 					bbkg.Text = "اضغط هنا للايقاف";
 				}
 				else
 				{
-					filePath.Pause();
-					chk = 0;
+					player.Pause();
+					inBackground = 0;
 					bbkg.Text = "الاستماع في الخلفيه";
 				}
 			};
@@ -243,17 +243,17 @@ namespace adeb
 		/// </summary>
 		private void endss()
 		{
-			if (chk == 1)
+			if (inBackground == 1)
             {
-				filePath.Pause();
-				chk = 0;
+				player.Pause();
+				inBackground = 0;
             }
-			filePath.Release();
+			player.Release();
 		}
 
 		protected override void OnDestroy()
 		{
-			filePath.Release();
+			player.Release();
 			base.OnDestroy();
 		}
 

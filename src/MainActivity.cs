@@ -79,7 +79,7 @@ namespace adeb
 
 			b1.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -92,12 +92,12 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 
 			};
 			b2.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -108,12 +108,12 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 				baseAdView.LoadAd(adRequest);
 			};
 			b3.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -124,12 +124,12 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 
 			};
 			b4.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -140,13 +140,13 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 
 			};
 
 			b5.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -157,12 +157,12 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 				baseAdView.LoadAd(adRequest);
 			};
 			b6.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -173,12 +173,12 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 
 			};
 			b7.Click += delegate
 			{
-				endss();
+				EndSound();
 
 
 
@@ -189,7 +189,7 @@ namespace adeb
 				video.Start();
 				control.Show();
 				i++;
-				shows(i);
+				ShowAdEveryThird(i);
 			};
 			bbkg.Click += delegate
 			{
@@ -220,10 +220,10 @@ namespace adeb
 			};
 			shre.Click += delegate
 			{
-				Sharemedia();
+				ShareApp();
 			};
 		}
-		private void Sharemedia()
+		private void ShareApp()
 		{
 			// Plain-text share through the system chooser, carrying the store link.
 			Intent shares = new Intent(Intent.ActionSend);
@@ -241,7 +241,7 @@ namespace adeb
 		/// Stops background audio before a new clip is chosen, so two tracks never play at once, and
 		/// releases the old clip's player before the new one is made.
 		/// </summary>
-		private void endss()
+		private void EndSound()
 		{
 			if (inBackground == 1)
             {
@@ -257,7 +257,7 @@ namespace adeb
 			base.OnDestroy();
 		}
 
-		private void ShowInterstitiall()
+		private void ShowInterstitial()
         {
 			var FinalInterstitialAd = adeb.AdMob.AdWrapper.ConstructFullPageAdd(this, GetString(Resource.String.Inter));
 			adeb.AdMob.adlistener ad = new adeb.AdMob.adlistener();
@@ -274,11 +274,11 @@ namespace adeb
 		/// Shows a full-screen ad only when the running play count is a multiple of three, so
 		/// counts 3, 6, 9 trigger it and 1, 2, 4, 5 do not.
 		/// </summary>
-		private void shows(int i)
+		private void ShowAdEveryThird(int i)
         {
 			if(i%3==0)
             {
-				ShowInterstitiall();
+				ShowInterstitial();
 			}
 	
 		}

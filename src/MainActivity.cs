@@ -24,7 +24,7 @@ namespace adeb
     [Activity(Label = "@string/app_name", Theme = "@style/AppTheme", MainLauncher = true,ScreenOrientation =ScreenOrientation.Portrait)]
     public class MainActivity : AppCompatActivity
     {
-        protected AdView advv;
+        protected AdView adView;
 		Button b1, b2, b3, b4, b5, b6, b7,bbkg;
 		ImageButton  apps, shre;
 		MediaController control;
@@ -38,7 +38,7 @@ namespace adeb
             // Set our view from the "main" layout resource 
             SetContentView(Resource.Layout.activity_main);
 
-			advv = FindViewById<AdView>(Resource.Id.adViewView);
+			adView = FindViewById<AdView>(Resource.Id.adViewView);
 
 			b1 = FindViewById<Button>(Resource.Id.mb1);
 			b2 = FindViewById<Button>(Resource.Id.mb2);
@@ -62,9 +62,8 @@ namespace adeb
 			// Create an ad request.
 
 			AdRequest adRequest = new AdRequest.Builder().Build();
-			BaseAdView baseAdView = advv;
 			// Start loading the ad in the background.
-			baseAdView.LoadAd(adRequest);
+			adView.LoadAd(adRequest);
 
 
 			control = new MediaController(this, true);
@@ -109,7 +108,7 @@ namespace adeb
 				control.Show();
 				i++;
 				ShowAdEveryThird(i);
-				baseAdView.LoadAd(adRequest);
+				adView.LoadAd(adRequest);
 			};
 			b3.Click += delegate
 			{
@@ -158,7 +157,7 @@ namespace adeb
 				control.Show();
 				i++;
 				ShowAdEveryThird(i);
-				baseAdView.LoadAd(adRequest);
+				adView.LoadAd(adRequest);
 			};
 			b6.Click += delegate
 			{

@@ -19,13 +19,9 @@ namespace Android.Gms.Ads
 		}
 	}
 
-	public class BaseAdView : View
+	public class AdView : View
 	{
 		public void LoadAd(AdRequest request) => Console.WriteLine(Name + " banner loaded");
-	}
-
-	public class AdView : BaseAdView
-	{
 	}
 
 	public class AdListener

@@ -258,13 +258,13 @@ namespace adeb
 
 		private void ShowInterstitial()
         {
-			var FinalInterstitialAd = adeb.AdMob.AdWrapper.ConstructFullPageAdd(this, GetString(Resource.String.Inter));
-			adeb.AdMob.adlistener ad = new adeb.AdMob.adlistener();
+			var interstitialAd = AdWrapper.ConstructFullPageAd(this, GetString(Resource.String.Inter));
+			AdLoadedListener listener = new AdLoadedListener();
 			// A new interstitial is built on each call and shown only after it reports loaded. A
 			// slow or failed load simply shows nothing.
-			ad.AdLoaded += () => { if (FinalInterstitialAd.IsLoaded) { FinalInterstitialAd.Show(); } };
-			FinalInterstitialAd.AdListener = ad;
-			adeb.AdMob.AdWrapper.CustomBuild(FinalInterstitialAd);
+			listener.AdLoaded += () => { if (interstitialAd.IsLoaded) { interstitialAd.Show(); } };
+			interstitialAd.AdListener = listener;
+			AdWrapper.LoadAd(interstitialAd);
 
 
         }

@@ -10,15 +10,15 @@ namespace adeb.AdMob
 	/// </summary>
 	public static class AdWrapper
 	{
-		public static InterstitialAd ConstructFullPageAdd(Context context, string unitId) => new InterstitialAd(context) { AdUnitId = unitId };
+		public static InterstitialAd ConstructFullPageAd(Context context, string unitId) => new InterstitialAd(context) { AdUnitId = unitId };
 
-		public static void CustomBuild(InterstitialAd ad) => ad.LoadAd(new AdRequest.Builder().Build());
+		public static void LoadAd(InterstitialAd ad) => ad.LoadAd(new AdRequest.Builder().Build());
 	}
 
 	/// <summary>
 	/// Raises AdLoaded when its ad has loaded.
 	/// </summary>
-	public class adlistener : AdListener
+	public class AdLoadedListener : AdListener
 	{
 		public event Action AdLoaded;
 

@@ -26,7 +26,7 @@ namespace adeb
     {
         protected AdView adView;
 		Button b1, b2, b3, b4, b5, b6, b7,bbkg;
-		ImageButton  apps, shre;
+		ImageButton  apps, share;
 		MediaController control;
 		VideoView video;
 		MediaPlayer player;
@@ -48,7 +48,7 @@ namespace adeb
 			b6 = FindViewById<Button>(Resource.Id.mb6);
 			b7 = FindViewById<Button>(Resource.Id.mb7);
 			bbkg = FindViewById<Button>(Resource.Id.bbkg);
-			shre = FindViewById<ImageButton>(Resource.Id.share);
+			share = FindViewById<ImageButton>(Resource.Id.share);
 			apps = FindViewById<ImageButton>(Resource.Id.myapps);
 			inBackground = 0;
 
@@ -212,12 +212,12 @@ namespace adeb
 			};
 			apps.Click += delegate
 			{
-				Android.Net.Uri u2 = Android.Net.Uri.Parse("https://play.google.com/store/apps/developer?id=Galvivex-Tech");
+				Android.Net.Uri storePage = Android.Net.Uri.Parse("https://play.google.com/store/apps/developer?id=Galvivex-Tech");
 
-				Intent lynk2 = new Intent(Intent.ActionView,u2);
-				StartActivity(lynk2);
+				Intent storeIntent = new Intent(Intent.ActionView,storePage);
+				StartActivity(storeIntent);
 			};
-			shre.Click += delegate
+			share.Click += delegate
 			{
 				ShareApp();
 			};
@@ -225,11 +225,11 @@ namespace adeb
 		private void ShareApp()
 		{
 			// Plain-text share through the system chooser, carrying the store link.
-			Intent shares = new Intent(Intent.ActionSend);
-			shares.SetType("text/plain");
-			string shareik = " اجمل اغاني ومواويل اديب الديخ - بدون نت حمله الان " + "https://play.google.com/store/apps/details?id=adeb.adeb" + " ";
-			shares.PutExtra(Intent.ExtraText, shareik);
-			StartActivity(Intent.CreateChooser(shares,"Shearing Option"));
+			Intent intent = new Intent(Intent.ActionSend);
+			intent.SetType("text/plain");
+			string text = " اجمل اغاني ومواويل اديب الديخ - بدون نت حمله الان " + "https://play.google.com/store/apps/details?id=adeb.adeb" + " ";
+			intent.PutExtra(Intent.ExtraText, text);
+			StartActivity(Intent.CreateChooser(intent,"Shearing Option"));
 
 		}
 		/// <summary>
